@@ -14,17 +14,17 @@ namespace UnityText
     [Register(typeof(IControlFactory), TextInfo.Tag, Singleton = true)]
     class TextFactory : IControlFactory
     {
-        private IControlInstancePool _instancPool;
+        private IControlInstancePool _instancePool;
 
         public TextFactory(IControlInstancePool instancePool)
         {
-            _instancPool = instancePool;
+            _instancePool = instancePool;
         }
 
         public IControl Create()
         {
             // Initialize is run on every instance taken from the pool before it is returned.
-            var control = _instancPool.Get<UnityText>();
+            var control = _instancePool.Get<UnityText>();
             control.Initialize();
             return control;
         }
