@@ -35,8 +35,7 @@ namespace UnityText
             // AddComponentAndInitialize.
             if (controlTemplate == null)
                 throw new ArgumentNullException(nameof(controlTemplate));
-            var control = controlTemplate.AddComponentAndInitialize<UnityText>();
-            return control;
+            return controlTemplate.AddComponentAndInitialize<UnityText>();
         }
     }
 }
